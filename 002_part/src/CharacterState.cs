@@ -1,0 +1,11 @@
+/// <summary>
+/// Stored as int, so the numbers must stay fixed once used in scenes.
+/// </summary>
+[System.Serializable]
+public enum CharacterState : int {
+	Idle = 0,
+	Walking = 1,
+	Trotting = 2,
+	Running = 3,
+	Jumping = 4,
+}

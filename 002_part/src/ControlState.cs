@@ -1,0 +1,13 @@
+/// <summary>
+/// Stored as int, so the numbers must stay fixed once used in scenes.
+/// </summary>
+[System.Serializable]
+public enum ControlState : int {
+	WaitingForFirstTouch = 0,
+	WaitingForSecondTouch = 1,
+	MovingCharacter = 2,
+	WaitingForMovement = 3,
+	ZoomingCamera = 4,
+	RotatingCamera = 5,
+	WaitingForNoFingers = 6,
+}
