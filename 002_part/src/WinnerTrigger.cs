@@ -26,7 +26,7 @@ public class WinnerTrigger : MonoBehaviour {
 				// A finish only counts once the player's checkpoint counter reads 5.
 				if(Hit_with_wall.thisGameObject.checkPoint_counter == 5)
 				{
-					hit.gameObject.GetComponent<Rigidbody>().isKinematic = true;
+					hit.attachedRigidbody.isKinematic = true;
 					// to get the order of the player
 					if(winners_name[0] == "Player")
 					{
