@@ -80,6 +80,9 @@ public class SceneTests {
 
 		scene = Race(4, "Player");
 		Assert.False(scene.menu.image_for_pause_gameOver_GameComplet.enabled);
+		scene.Do("checkpoint 5");
+		scene.Do("finish AI1");
+		Assert.False(scene.menu.image_for_pause_gameOver_GameComplet.enabled);
 	}
 
 	[Fact]

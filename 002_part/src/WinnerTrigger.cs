@@ -17,6 +17,11 @@ public class WinnerTrigger : MonoBehaviour {
 		{
 			if(hit.gameObject.tag == "AI")
 				hit.gameObject.transform.parent.GetComponent<Rigidbody>().isKinematic = true;
+			if(hit.gameObject.tag == "Player" && Hit_with_wall.thisGameObject.checkPoint_counter != 5)
+			{
+				print("wrong way");
+				return;
+			}
 			// Every racer raises the counter, but only the first three are recorded in
 			// winners_name, which needs at least three slots.
 			counter++;
@@ -38,7 +43,7 @@ public class WinnerTrigger : MonoBehaviour {
 					{
 						if(winners_name[1] == "Player")
 						{
-							buttonsScript.thisGameObject.levelCompelete(0);
+							buttonsScript.thisGameObject.levelCompelete(1);
 							Pos_flag = false;
 							return;
 						}
