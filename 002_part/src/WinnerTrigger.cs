@@ -22,7 +22,7 @@ public class WinnerTrigger : MonoBehaviour {
 				print("wrong way");
 				return;
 			}
-			// Every racer raises the counter, but only the first three are recorded in
+			// Every finishing racer raises the counter, but only the first three are recorded in
 			// winners_name, which needs at least three slots.
 			counter++;
 			if(counter < 3)
